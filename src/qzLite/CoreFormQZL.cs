@@ -276,6 +276,7 @@ namespace qzLite {
         public Boolean TrayMode {
             get { return this.TrayIcon.Visible; }
             set {
+                this.TrayIcon.Visible = value;
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using Cake3;
 using Common;
+using qzLite.Components;
 using System.Windows.Forms;
 namespace qzLite.Controls.Settings
 {

@@ -6,8 +6,10 @@ using System.Windows.Forms;
 namespace PickersDemo {
 	/// <summary>
 	/// Shows the current skin name; a click drops down a SkinUI in a borderless holder form.
+	/// The holder closes on Deactivate, and, as Mono without a window manager never activates
+	/// it, also on a mouse click outside it, seen through a message filter while it is open.
 	/// </summary>
-	public class SkinPicker : System.Windows.Forms.UserControl {
+	public class SkinPicker : System.Windows.Forms.UserControl, IMessageFilter {
 		private IContainer components;
 		// the skin name shown.
 		private string value = "";
@@ -31,6 +33,9 @@ namespace PickersDemo {
 
 		public SkinPicker() {
 			InitializeComponent();
+			// InterfacePanel's Load runs before it creates the picker, so the picker starts from
+			// the current skin itself.
+			if (qzLite.CoreFormQZL.form != null) value = qzLite.CoreFormQZL.form.ToolbarSkin;
 			SetStyle(ControlStyles.ResizeRedraw, true);
 		}
 
@@ -43,7 +48,10 @@ namespace PickersDemo {
 		}
 
 		private void SkinPickerClick(object sender, EventArgs e) {
-			if (holder != null) return;
+			if (holder != null) {
+				CloseHolder();
+				return;
+			}
 
 			SkinUI ui = new SkinUI();
 			ui.Dock = DockStyle.Fill;
@@ -60,7 +68,18 @@ namespace PickersDemo {
 			holder.Controls.Add(ui);
 			holder.Deactivate += new EventHandler(HolderDeactivate);
 			holder.FormClosed += new FormClosedEventHandler(HolderFormClosed);
+			Application.AddMessageFilter(this);
 			holder.Show(FindForm());
+		}
+
+		// WM_LBUTTONDOWN, WM_RBUTTONDOWN and WM_NCLBUTTONDOWN outside the holder; the picker's own
+		// click toggles it in SkinPickerClick.
+		public bool PreFilterMessage(ref Message m) {
+			if (m.Msg == 0x201 || m.Msg == 0x204 || m.Msg == 0xA1) {
+				Control c = Control.FromHandle(m.HWnd);
+				if (c == null || (c != this && c.FindForm() != holder)) CloseHolder();
+			}
+			return false;
 		}
 
 		private void UICloseDropDownHolder(object sender, EventArgs e) {
@@ -75,10 +94,11 @@ namespace PickersDemo {
 		// Closes after the current event, as the SkinUI list is still in its own handler.
 		private void CloseHolder() {
 			Form f = holder;
-			if (f != null) BeginInvoke(new MethodInvoker(f.Close));
+			if (f != null) BeginInvoke(new MethodInvoker(delegate { if (!f.IsDisposed) f.Close(); }));
 		}
 
 		private void HolderFormClosed(object sender, FormClosedEventArgs e) {
+			Application.RemoveMessageFilter(this);
 			holder = null;
 		}
 

@@ -32,10 +32,12 @@ namespace qzLite
 			
 			string[] types;
 			this.openArchiveDialog.Filter = Cakdir3.OpenFilter(out types);
-			AddNodes(CoreFormQZL.form.BookmarkTree.Items, this.tvBookmarks.Nodes);
-			this.tvBookmarks.ExpandAll();
 			
 			qzUtils.AdjustFontSize(this);
+			
+			// Filled after the font change, so the nodes are measured in the final font.
+			AddNodes(CoreFormQZL.form.BookmarkTree.Items, this.tvBookmarks.Nodes);
+			this.tvBookmarks.ExpandAll();
 			
 			if (Translator.inifile != null)
 			{

@@ -171,12 +171,12 @@ namespace qzLite
 			// 
 			this.chSize.Text = "Size";
 			this.chSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.chSize.Width = 90;
+			this.chSize.Width = 100;
 			// 
 			// chDate
 			// 
 			this.chDate.Text = "Date";
-			this.chDate.Width = 140;
+			this.chDate.Width = 170;
 			// 
 			// Main_sc
 			// 

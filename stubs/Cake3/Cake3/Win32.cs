@@ -17,8 +17,8 @@ namespace Cake3
 		}
 
 		/// <summary>
-		/// Another running copy of this program, or null. Under Mono every managed program shows as
-		/// the runtime, so a copy is told by the assembly named on its command line.
+		/// Another running copy of this program, or null. Under Mono another managed program shows as
+		/// the runtime (mono-sgen), so a copy is told by the assembly named on its command line.
 		/// </summary>
 		public static Process RunningInstance()
 		{
@@ -27,7 +27,7 @@ namespace Cake3
 			foreach (Process p in Process.GetProcesses()) {
 				if (p.Id == current.Id) continue;
 				try {
-					if (p.ProcessName == current.ProcessName && CommandLine(p).IndexOf(program, StringComparison.OrdinalIgnoreCase) >= 0)
+					if ((p.ProcessName == current.ProcessName || p.ProcessName.StartsWith("mono")) && CommandLine(p).IndexOf(program, StringComparison.OrdinalIgnoreCase) >= 0)
 						return p;
 				} catch (Exception) {
 				}

@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Cake3;
+using ICSharpCode.SharpZipLib.Zip;
+using qzLite;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace qzLite.Tests
+{
+	/// <summary>
+	/// Runs a test as the program runs: on its own UI thread, with its own config folder
+	/// (XDG_CONFIG_HOME, where the ini lives) and a scratch folder for archives.
+	/// </summary>
+	static class Host
+	{
+		public static string Dir;
+
+		public static string Ini { get { return Path.Combine(Dir, "config/qzLite3/qzLite3.ini"); } }
+
+		public static void Run(Action body)
+		{
+			Exception error = null;
+			Thread t = new Thread(delegate() {
+				try {
+					Dir = Path.Combine(Path.GetTempPath(), "qzt" + Guid.NewGuid().ToString("N"));
+					Directory.CreateDirectory(Dir);
+					Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Dir, "config"));
+					typeof(Cakdir3).GetField("OnPasswordDefault", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+					Main_sc.MainForm_Count = 0;
+					CoreFormQZL.MonitorForm = null;
+					body();
+				} catch (Exception ex) {
+					error = ex;
+				} finally {
+					Form[] open = new Form[Application.OpenForms.Count];
+					((System.Collections.ICollection)Application.OpenForms).CopyTo(open, 0);
+					foreach (Form f in open) f.Dispose();
+				}
+			});
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+			t.Join();
+			if (error != null) throw new Exception(error.Message, error);
+		}
+
+		/// <summary>Starts the host form as Main does, with an ini written beforehand if given.</summary>
+		public static CoreFormQZL Start(string ini, params string[] args)
+		{
+			if (ini != null) {
+				Directory.CreateDirectory(Path.GetDirectoryName(Ini));
+				File.WriteAllText(Ini, ini);
+			}
+			CoreFormQZL form = new CoreFormQZL();
+			form.Size = new System.Drawing.Size(0, 0);
+			typeof(CoreFormQZL).GetField("args", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, args);
+			form.Show();
+			Pump();
+			return form;
+		}
+
+		public static void Pump()
+		{
+			for (int i = 0; i < 5; i++) {
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>Pumps the UI until done holds, failing after ten seconds.</summary>
+		public static void Wait(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (!done()) {
+				Assert.True(DateTime.Now < end, "timed out");
+				Pump();
+			}
+		}
+
+		/// <summary>Runs act on the first shown form whose type has the given name (for modal dialogs).</summary>
+		public static void OnForm(string type, Action<Form> act)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate {
+				foreach (Form f in Application.OpenForms) {
+					if (f.GetType().Name == type && f.Visible) {
+						timer.Stop();
+						act(f);
+						return;
+					}
+				}
+			};
+			timer.Start();
+		}
+
+		public static T Field<T>(object obj, string name)
+		{
+			return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
+		}
+
+		public static void Click(object obj, string name)
+		{
+			object item = obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+			item.GetType().GetMethod("PerformClick").Invoke(item, null);
+		}
+
+		/// <summary>A zip at Dir/name holding the given entries ("dir/" is a folder), each file's text its name.</summary>
+		public static string Zip(string name, params string[] entries)
+		{
+			string file = Path.Combine(Dir, name);
+			using (ZipOutputStream zip = new ZipOutputStream(File.Create(file))) {
+				foreach (string entry in entries) {
+					zip.PutNextEntry(new ZipEntry(entry));
+					if (!entry.EndsWith("/")) {
+						byte[] data = System.Text.Encoding.UTF8.GetBytes(entry);
+						zip.Write(data, 0, data.Length);
+					}
+				}
+			}
+			return file;
+		}
+	}
+}

@@ -22,10 +22,27 @@ namespace qzLite.Tests
 
 		public static string Ini { get { return Path.Combine(Dir, "config/qzLite3/qzLite3.ini"); } }
 
+		static System.Collections.Concurrent.BlockingCollection<Action> jobs;
+
+		/// <summary>
+		/// One UI thread serves every test, as the program has one (Mono's synchronization context
+		/// stays bound to the first thread that used it).
+		/// </summary>
 		public static void Run(Action body)
 		{
+			if (jobs == null) {
+				jobs = new System.Collections.Concurrent.BlockingCollection<Action>();
+				Thread ui = new Thread(delegate() {
+					SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+					while (true) jobs.Take()();
+				});
+				ui.IsBackground = true;
+				ui.SetApartmentState(ApartmentState.STA);
+				ui.Start();
+			}
 			Exception error = null;
-			Thread t = new Thread(delegate() {
+			ManualResetEvent done = new ManualResetEvent(false);
+			jobs.Add(delegate {
 				try {
 					Dir = Path.Combine(Path.GetTempPath(), "qzt" + Guid.NewGuid().ToString("N"));
 					Directory.CreateDirectory(Dir);
@@ -40,11 +57,10 @@ namespace qzLite.Tests
 					Form[] open = new Form[Application.OpenForms.Count];
 					((System.Collections.ICollection)Application.OpenForms).CopyTo(open, 0);
 					foreach (Form f in open) f.Dispose();
+					done.Set();
 				}
 			});
-			t.SetApartmentState(ApartmentState.STA);
-			t.Start();
-			t.Join();
+			done.WaitOne();
 			if (error != null) throw new Exception(error.Message, error);
 		}
 

@@ -1,0 +1,149 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Cake3;
+using ICSharpCode.SharpZipLib.Zip;
+using qzLite.Controls;
+using Xunit;
+
+namespace qzLite.Tests
+{
+	/// <summary>Jobs 5 to 8: extract, add, password and the monitor, from the window's menus.</summary>
+	public class JobTests
+	{
+		/// <summary>Extract1 in the window, the panel set up by setup, then the dialog's Extract.</summary>
+		static void Extract(CoreFormQZL form, Main_sc main, string dest, Action<ExtractPanel> setup)
+		{
+			Host.OnForm("Extract_sc", delegate(Form f) {
+				ExtractPanel panel = Host.Field<ExtractPanel>(f, "extractPanel");
+				panel.ExtractPath = dest;
+				setup(panel);
+				Host.Click(panel, "bExtract");
+			});
+			Host.Click(main, "Extract1");
+			Host.Wait(delegate { return form.CTQ.Count == 0; });
+			Host.Pump();
+		}
+
+		static string Read(string file)
+		{
+			return File.ReadAllText(Path.Combine(Host.Dir, file));
+		}
+
+		[Fact]
+		public void ExtractHonoursFolderNamesSelectionAndFilter()
+		{
+			Host.Run(delegate {
+				string zip = Host.Zip("a.zip", "dir/", "dir/x.txt", "dir/y.bin", "z.txt");
+				CoreFormQZL form = Host.Start(null, zip);
+				Main_sc main = form.MainScreenList[0];
+				Extract(form, main, Host.Dir + "/all", delegate { });
+				Assert.Equal("dir/x.txt", Read("all/dir/x.txt"));
+				Assert.True(File.Exists(Host.Dir + "/all/z.txt"));
+				Assert.Equal("Ready.", form.CoreTrayIcon.Text);
+				Assert.Equal(Host.Dir + "/all", form.ExtractMRUList[0]);
+
+				Extract(form, main, Host.Dir + "/flat", delegate(ExtractPanel p) { p.UseFolderNames = false; });
+				Assert.Equal("dir/y.bin", Read("flat/y.bin"));
+
+				ListView list = Host.Field<ListView>(main, "lvArchive");
+				list.Items[3].Selected = true;
+				Extract(form, main, Host.Dir + "/sel", delegate { });
+				Assert.Equal(new[] { Host.Dir + "/sel/z.txt" }, Directory.GetFiles(Host.Dir + "/sel", "*", SearchOption.AllDirectories));
+
+				// "Match Filter" asks for the masks; "*.txt" takes the text files only.
+				list.Items[3].Selected = false;
+				Host.OnForm("Form", delegate(Form f) { f.Controls[1].Text = "*.txt"; ((Button)f.AcceptButton).PerformClick(); });
+				Extract(form, main, Host.Dir + "/txt", delegate(ExtractPanel p) { Host.Field<ToolStripComboBox>(p, "opt_ExtractMode").SelectedIndex = 2; });
+				Assert.True(File.Exists(Host.Dir + "/txt/dir/x.txt"));
+				Assert.True(File.Exists(Host.Dir + "/txt/z.txt"));
+				Assert.False(File.Exists(Host.Dir + "/txt/dir/y.bin"));
+			});
+		}
+
+		[Fact]
+		public void SecondExtractionFollowsTheOverwriteMode()
+		{
+			Host.Run(delegate {
+				string zip = Host.Zip("a.zip", "z.txt");
+				CoreFormQZL form = Host.Start(null, zip);
+				Main_sc main = form.MainScreenList[0];
+				string dest = Host.Dir + "/out", file = dest + "/z.txt";
+				Extract(form, main, dest, delegate { });
+				Action<ExtractOptions.overwriteMode> again = delegate(ExtractOptions.overwriteMode mode) {
+					File.WriteAllText(file, "old");
+					Extract(form, main, dest, delegate(ExtractPanel p) { p.OverwriteMode = mode; });
+				};
+				again(ExtractOptions.overwriteMode.OverwriteSkip);
+				Assert.Equal("old", File.ReadAllText(file));
+				again(ExtractOptions.overwriteMode.OverwriteAlwayOverwrite);
+				Assert.Equal("z.txt", File.ReadAllText(file));
+				again(ExtractOptions.overwriteMode.OverwriteRename);
+				Assert.Equal("z.txt", File.ReadAllText(file));
+				Assert.Equal("old", File.ReadAllText(dest + "/z (1).txt"));
+
+				// Compare overwrites only an older file.
+				again(ExtractOptions.overwriteMode.OverwriteCompare);
+				Assert.Equal("old", File.ReadAllText(file));
+				File.SetLastWriteTime(file, new DateTime(2000, 1, 1));
+				Extract(form, main, dest, delegate(ExtractPanel p) { p.OverwriteMode = ExtractOptions.overwriteMode.OverwriteCompare; });
+				Assert.Equal("z.txt", File.ReadAllText(file));
+
+				Host.OnForm("MessageBoxForm", delegate(Form f) { ((Button)f.Controls[1]).PerformClick(); });
+				again(ExtractOptions.overwriteMode.OverwriteAsk);
+				Assert.Equal("old", File.ReadAllText(file));
+			});
+		}
+
+		static string Encrypted()
+		{
+			string file = Path.Combine(Host.Dir, "secret.zip");
+			using (ZipOutputStream zip = new ZipOutputStream(File.Create(file))) {
+				zip.Password = "pw";
+				zip.PutNextEntry(new ZipEntry("s.txt"));
+				zip.Write(new byte[] { 65, 66 }, 0, 2);
+			}
+			return file;
+		}
+
+		[Fact]
+		public void EncryptedEntryAsksForThePassword()
+		{
+			Host.Run(delegate {
+				CoreFormQZL form = Host.Start(null, Encrypted());
+				Main_sc main = form.MainScreenList[0];
+				Host.OnForm("Password_sc", delegate(Form f) { Host.Field<TextBox>(f, "tbPassword").Text = "pw"; Host.Click(f, "bOk"); });
+				Extract(form, main, Host.Dir + "/ok", delegate { });
+				Assert.Equal("AB", Read("ok/s.txt"));
+
+				Host.OnForm("Password_sc", delegate(Form f) { Host.Click(f, "bCancel"); });
+				Extract(form, main, Host.Dir + "/cancel", delegate { });
+				Assert.False(File.Exists(Host.Dir + "/cancel/s.txt"));
+			});
+		}
+
+		[Fact]
+		public void MonitorListsTheQueuedJobsAndComesBackAfterClosing()
+		{
+			Host.Run(delegate {
+				CoreFormQZL form = Host.Start(null, Encrypted());
+				string listed = null;
+				// The job waits on the password prompt, so it is still queued here.
+				Host.OnForm("Password_sc", delegate(Form f) {
+					form.ShowMonitorWindow(true);
+					ListView queue = Host.Field<ListView>(CoreFormQZL.MonitorForm, "lvQueue");
+					listed = queue.Items[0].Text + " " + queue.Items[0].SubItems[1].Text;
+					Host.Click(f, "bCancel");
+				});
+				Extract(form, form.MainScreenList[0], Host.Dir + "/out", delegate { });
+				Assert.Equal("Extract " + Path.Combine(Host.Dir, "secret.zip"), listed);
+				Assert.Empty(Host.Field<ListView>(CoreFormQZL.MonitorForm, "lvQueue").Items);
+
+				CoreFormQZL.MonitorForm.Close();
+				Assert.False(CoreFormQZL.MonitorForm.Visible);
+				form.ShowAllWindow();
+				Assert.True(CoreFormQZL.MonitorForm.Visible);
+			});
+		}
+	}
+}

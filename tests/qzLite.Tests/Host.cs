@@ -114,14 +114,21 @@ namespace qzLite.Tests
 			timer.Start();
 		}
 
+		static FieldInfo Find(Type type, string name)
+		{
+			FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			return field != null ? field : Find(type.BaseType, name);
+		}
+
+		/// <summary>A field of obj or of its base classes, public or not.</summary>
 		public static T Field<T>(object obj, string name)
 		{
-			return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
+			return (T)Find(obj.GetType(), name).GetValue(obj);
 		}
 
 		public static void Click(object obj, string name)
 		{
-			object item = obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+			object item = Field<object>(obj, name);
 			item.GetType().GetMethod("PerformClick").Invoke(item, null);
 		}
 

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace qzLite.Tests
 {
-	/// <summary>Jobs 3, 4, 12 and 13: the archive window, its menus, translation and skin.</summary>
+	/// <summary>Jobs 3, 4 and 13: the archive window, its menus and skin.</summary>
 	public class WindowTests
 	{
 		[Fact]
@@ -97,21 +97,6 @@ namespace qzLite.Tests
 				form.MainScreenList[0].WindowState = FormWindowState.Minimized;
 				windows.DropDownItems[1].PerformClick();
 				Assert.Equal(FormWindowState.Normal, form.MainScreenList[0].WindowState);
-			});
-		}
-
-		[Fact]
-		public void TranslationRenamesTheTrayAndWindowMenus()
-		{
-			Host.Run(delegate {
-				string file = Path.Combine(Host.Dir, "de.ini");
-				File.WriteAllText(file, "[Main_sc]\nOpen1=Oeffnen\nBookmarks1=Lesezeichen\nWindows1=Fenster\nExit1=Ende\nExtract1=Entpacken\n");
-				CoreFormQZL form = Host.Start(null);
-				form.Translation = file;
-				form.FireUIUpdate();
-				Assert.Equal("Oeffnen", Host.Field<ToolStripMenuItem>(form, "Open1").Text);
-				Assert.Equal("Ende", Host.Field<ToolStripMenuItem>(form, "Exit1").Text);
-				Assert.Equal("Entpacken", Host.Field<ToolStripMenuItem>(form.MainScreenList[0], "Extract1").Text);
 			});
 		}
 

@@ -51,11 +51,6 @@ namespace Cake3
 
 		public string ArchiveName { get { return archiveName; } }
 
-		internal static string Native(string path)
-		{
-			return path.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
-		}
-
 		public static string OpenFilter(out string[] types)
 		{
 			types = new string[] { "zip", "" };
@@ -65,7 +60,7 @@ namespace Cake3
 		public List<ArchiveEntry> List()
 		{
 			List<ArchiveEntry> list = new List<ArchiveEntry>();
-			using (ZipFile zip = new ZipFile(Native(archiveName))) {
+			using (ZipFile zip = new ZipFile(Utils.Native(archiveName))) {
 				foreach (ZipEntry e in zip)
 					list.Add(new ArchiveEntry { Name = e.Name, Size = e.Size, Time = e.DateTime, IsFolder = e.IsDirectory, Encrypted = e.IsCrypted });
 			}
@@ -114,11 +109,11 @@ namespace Cake3
 		public List<string> Extract(ExtractOptions options, string[] selected)
 		{
 			List<string> written = new List<string>();
-			string dest = Path.GetFullPath(Native(options.extractFolder));
+			string dest = Path.GetFullPath(Utils.Native(options.extractFolder));
 			Directory.CreateDirectory(dest);
 			string password = options.password ?? "";
 			bool asked = false;
-			using (ZipFile zip = new ZipFile(Native(archiveName))) {
+			using (ZipFile zip = new ZipFile(Utils.Native(archiveName))) {
 				foreach (ZipEntry entry in zip) {
 					string name = entry.Name.Replace('\\', '/');
 					if (!Wanted(name, options.extractItem, selected)) continue;
@@ -213,14 +208,14 @@ namespace Cake3
 
 		public void Add(string[] files, string baseFolder)
 		{
-			string archive = Path.GetFullPath(Native(archiveName));
-			string root = string.IsNullOrEmpty(baseFolder) ? null : Utils.AppendSlash(Path.GetFullPath(Native(baseFolder)));
+			string archive = Path.GetFullPath(Utils.Native(archiveName));
+			string root = string.IsNullOrEmpty(baseFolder) ? null : Utils.AppendSlash(Path.GetFullPath(Utils.Native(baseFolder)));
 			bool isNew = !File.Exists(archive);
 			if (isNew) Directory.CreateDirectory(Path.GetDirectoryName(archive));
 			using (ZipFile zip = isNew ? ZipFile.Create(archive) : new ZipFile(archive)) {
 				zip.BeginUpdate();
 				foreach (string item in files) {
-					string path = Native(item);
+					string path = Utils.Native(item);
 					bool folder = path.EndsWith(Path.DirectorySeparatorChar + "*");
 					if (folder) path = path.Substring(0, path.Length - 2);
 					path = Path.GetFullPath(path);

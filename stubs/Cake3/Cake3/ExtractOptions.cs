@@ -33,13 +33,13 @@ namespace Cake3
 
 		public static void ToXml(ExtractOptions options, string file)
 		{
-			using (StreamWriter writer = new StreamWriter(Cakdir3.Native(file)))
+			using (StreamWriter writer = new StreamWriter(Utils.Native(file)))
 				new XmlSerializer(typeof(ExtractOptions)).Serialize(writer, options);
 		}
 
 		public static ExtractOptions FromXml(string file)
 		{
-			using (StreamReader reader = new StreamReader(Cakdir3.Native(file)))
+			using (StreamReader reader = new StreamReader(Utils.Native(file)))
 				return (ExtractOptions)new XmlSerializer(typeof(ExtractOptions)).Deserialize(reader);
 		}
 	}

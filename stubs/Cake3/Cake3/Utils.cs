@@ -17,7 +17,7 @@ namespace Cake3
 
 		static Icon smallIcon, largeIcon;
 
-		static string Native(string path)
+		internal static string Native(string path)
 		{
 			return path.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
 		}

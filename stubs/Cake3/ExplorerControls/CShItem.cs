@@ -49,10 +49,6 @@ namespace ExplorerControls
 			get { return path.StartsWith("::"); }
 		}
 
-		internal FileSystemInfo Info {
-			get { return info; }
-		}
-
 		/// <summary>The name shown for the item: drives (the items of My Computer) show their whole path.</summary>
 		internal string DisplayName {
 			get { return drive ? path : GetFileName(); }

@@ -9,7 +9,7 @@ namespace ExplorerControls
 {
 	public enum ExpListView { LargeIcon, SmallIcon, List, Detail, Tile }
 
-	public enum ExpListColumnType { Name, Size, Type, Modified }
+	public enum ExpListColumnType { Name }
 
 	public class ExpListColumn : ColumnHeader
 	{
@@ -89,27 +89,11 @@ namespace ExplorerControls
 				foreach (CShItem item in combo.SelectedItem.CShItem.GetItems(true)) {
 					ExpListItem li = new ExpListItem(item);
 					li.ImageIndex = item.IsFolder ? 0 : 1;
-					for (int i = 0; i < Math.Max(1, Columns.Count); i++) {
-						string text = ColumnText(item, i < Columns.Count && Columns[i] is ExpListColumn ? ((ExpListColumn)Columns[i]).ColumnType : ExpListColumnType.Name);
-						if (i == 0) li.Text = text; else li.SubItems.Add(text);
-					}
+					li.Text = item.DisplayName;
 					Items.Add(li);
 				}
 			}
 			EndUpdate();
-		}
-
-		static string ColumnText(CShItem item, ExpListColumnType type)
-		{
-			switch (type) {
-			case ExpListColumnType.Size:
-				return item.IsFolder ? "" : ((((System.IO.FileInfo)item.Info).Length + 1023) / 1024).ToString("N0") + " KB";
-			case ExpListColumnType.Type:
-				return item.IsFolder ? "File folder" : Cake3.Utils.GetFileType(item.Path);
-			case ExpListColumnType.Modified:
-				return item.Info == null ? "" : item.Info.LastWriteTime.ToString("g");
-			}
-			return item.DisplayName;
 		}
 
 		/// <summary>Opening a folder shows it.</summary>

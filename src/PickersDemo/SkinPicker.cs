@@ -33,9 +33,6 @@ namespace PickersDemo {
 
 		public SkinPicker() {
 			InitializeComponent();
-			// InterfacePanel's Load runs before it creates the picker, so the picker starts from
-			// the current skin itself.
-			if (qzLite.CoreFormQZL.form != null) value = qzLite.CoreFormQZL.form.ToolbarSkin;
 			SetStyle(ControlStyles.ResizeRedraw, true);
 		}
 

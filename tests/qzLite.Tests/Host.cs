@@ -23,6 +23,7 @@ namespace qzLite.Tests
 		public static string Ini { get { return Path.Combine(Dir, "config/qzLite3/qzLite3.ini"); } }
 
 		static System.Collections.Concurrent.BlockingCollection<Action> jobs;
+		static Exception failure;
 
 		/// <summary>
 		/// One UI thread serves every test, as the program has one (Mono's synchronization context
@@ -50,7 +51,9 @@ namespace qzLite.Tests
 					typeof(Cakdir3).GetField("OnPasswordDefault", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 					Main_sc.MainForm_Count = 0;
 					CoreFormQZL.MonitorForm = null;
+					failure = null;
 					body();
+					if (failure != null) throw failure;
 				} catch (Exception ex) {
 					error = ex;
 				} finally {
@@ -106,7 +109,13 @@ namespace qzLite.Tests
 				foreach (Form f in Application.OpenForms) {
 					if (f.GetType().Name == type && f.Visible) {
 						timer.Stop();
-						act(f);
+						try {
+							act(f);
+						} catch (Exception ex) {
+							// Reported by Run once the test body is done; the dialog goes away.
+							failure = ex;
+							f.Close();
+						}
 						return;
 					}
 				}

@@ -95,6 +95,34 @@ namespace qzLite.Tests
 			});
 		}
 
+		[Fact]
+		public void SavedProfileComesBackAfterARestart()
+		{
+			Host.Run(delegate {
+				string zip = Host.Zip("a.zip", "z.txt");
+				CoreFormQZL form = Host.Start(null, zip);
+				Host.OnForm("Form", delegate(Form f) { f.Controls[1].Text = "keep"; ((Button)f.AcceptButton).PerformClick(); });
+				Extract(form, form.MainScreenList[0], Host.Dir + "/out", delegate(ExtractPanel p) {
+					p.OverwriteMode = ExtractOptions.overwriteMode.OverwriteSkip;
+					p.UseFolderNames = false;
+					Host.Click(p, "opt_newprofile");
+				});
+				form.Dispose();
+
+				form = Host.Start(null, zip);
+				Host.OnForm("Extract_sc", delegate(Form f) {
+					ExtractPanel panel = Host.Field<ExtractPanel>(f, "extractPanel");
+					ToolStripComboBox profiles = Host.Field<ToolStripComboBox>(panel, "opt_Profiles");
+					Assert.Equal("keep", profiles.Items[0]);
+					profiles.SelectedIndex = 0;
+					Assert.Equal(ExtractOptions.overwriteMode.OverwriteSkip, panel.OverwriteMode);
+					Assert.False(panel.UseFolderNames);
+					Host.Click(panel, "bCancel");
+				});
+				Host.Click(form.MainScreenList[0], "Extract1");
+			});
+		}
+
 		static string Encrypted()
 		{
 			string file = Path.Combine(Host.Dir, "secret.zip");
@@ -133,6 +161,7 @@ namespace qzLite.Tests
 					form.ShowMonitorWindow(true);
 					ListView queue = Host.Field<ListView>(CoreFormQZL.MonitorForm, "lvQueue");
 					listed = queue.Items[0].Text + " " + queue.Items[0].SubItems[1].Text;
+					Assert.Equal("secret.zip \r\nExtract", form.CoreTrayIcon.Text);
 					Host.Click(f, "bCancel");
 				});
 				Extract(form, form.MainScreenList[0], Host.Dir + "/out", delegate { });

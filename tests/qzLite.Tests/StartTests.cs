@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Cake3;
 using Xunit;
@@ -46,7 +45,8 @@ namespace qzLite.Tests
 				Process first = Launch(Host.Dir, a);
 				try {
 					Host.Wait(delegate { return Win32.FindWindow(null, "first.zip - qzLite3") != IntPtr.Zero; });
-					Thread.Sleep(1000);
+					// The running copy starts its IPC server after its first window.
+					Host.Wait(delegate { return File.Exists(Path.Combine(Host.Dir, "qzServer")); });
 					Process second = Launch(Host.Dir, b);
 					Assert.True(second.WaitForExit(20000));
 					Host.Wait(delegate { return Win32.FindWindow(null, "second.zip - qzLite3") != IntPtr.Zero; });

@@ -94,14 +94,9 @@ namespace qzLite
 				Utils.Run(item.ExtractOptions.extractFolder, "");
 			
 			if (runInstall) {
-				string setup = null;
-				foreach (string file in item.Extracted) {
-					string name = Utils.ExtractFileName(file).ToLower();
-					if (name == "setup.exe" || (name == "install.exe" && setup == null))
-						setup = file;
-					if (name == "setup.exe")
-						break;
-				}
+				string setup = item.Extracted.Find(delegate(string f) { return Utils.ExtractFileName(f).ToLower() == "setup.exe"; });
+				if (setup == null)
+					setup = item.Extracted.Find(delegate(string f) { return Utils.ExtractFileName(f).ToLower() == "install.exe"; });
 				if (setup != null)
 					Utils.Run(setup, "");
 			}

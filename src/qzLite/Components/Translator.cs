@@ -59,7 +59,7 @@ namespace qzLite.Components
 		static void TranslateControls(Control.ControlCollection controls, QzIniSection section)
 		{
 			foreach (Control c in controls) {
-				TranslateText(c.Name, c, section);
+				c.Text = Translate(section, c.Name, c.Text);
 				if (c is ToolStrip) TranslateItems(((ToolStrip)c).Items, section);
 				if (c.ContextMenuStrip != null) TranslateItems(c.ContextMenuStrip.Items, section);
 				TranslateControls(c.Controls, section);
@@ -69,16 +69,16 @@ namespace qzLite.Components
 		static void TranslateItems(ToolStripItemCollection items, QzIniSection section)
 		{
 			foreach (ToolStripItem item in items) {
-				string value = item.Name != "" ? section[item.Name].Value : "";
-				if (value != "") item.Text = value;
+				item.Text = Translate(section, item.Name, item.Text);
 				if (item is ToolStripDropDownItem) TranslateItems(((ToolStripDropDownItem)item).DropDownItems, section);
 			}
 		}
 
-		static void TranslateText(string name, Control c, QzIniSection section)
+		/// <summary>The section's text for a named control or item, else its own text.</summary>
+		static string Translate(QzIniSection section, string name, string text)
 		{
 			string value = name != "" ? section[name].Value : "";
-			if (value != "") c.Text = value;
+			return value != "" ? value : text;
 		}
 
 		public static List<TranslationInfo> TranslationList()

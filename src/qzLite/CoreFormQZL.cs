@@ -584,6 +584,7 @@ namespace qzLite {
         /// </summary>
         private void CoreFormQZLFormClosing(object sender, FormClosingEventArgs e) {
             this.UpdateIniFile();
+            this.TrayIcon.Visible = false;
         }
         #endregion
 

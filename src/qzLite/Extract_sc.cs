@@ -46,16 +46,18 @@ namespace qzLite
 			CoreFormQZL.form.ReadFormBounds(this, "Extract");
 		}
 		
-		/// <summary>
-		/// Runs after the panel's BExtractClick, so the destination has its placeholders resolved
-		/// and the recent list is updated.
-		/// </summary>
 		void Extract_scFormClosed(object sender, FormClosedEventArgs e)
 		{
 			CoreFormQZL.form.WriteFormBounds(this, "Extract");
-			if (this.DialogResult != DialogResult.OK)
-				return;
-			
+		}
+		
+		/// <summary>
+		/// Called once ShowDialog has returned OK, so after the panel's BExtractClick (Mono closes
+		/// the dialog before the button's Click handlers run): the destination has its
+		/// placeholders resolved and the recent list is updated.
+		/// </summary>
+		public void QueueJob()
+		{
 			openFolder = extractPanel.OpenFolder;
 			runInstall = extractPanel.RunInstall;
 			extractArchiveinArchive = extractPanel.ExtractArchiveinArchive;

@@ -211,7 +211,9 @@ namespace qzLite
 			{
 				selected[i] = ((ArchiveEntry)this.lvArchive.SelectedItems[i].Tag).Name;
 			}
-			new Extract_sc(this.ArchiveName, selected).ShowDialog(this);
+			Extract_sc extract = new Extract_sc(this.ArchiveName, selected);
+			if (extract.ShowDialog(this) == DialogResult.OK)
+				extract.QueueJob();
 		}
 		
 		void Windows1DropDownOpening(object sender, EventArgs e)

@@ -11,12 +11,12 @@ namespace qzLite.Tests
 	/// <summary>Jobs 5 to 8: extract, add, password and the monitor, from the window's menus.</summary>
 	public class JobTests
 	{
-		/// <summary>Extract1 in the window, the panel set up by setup, then the dialog's Extract.</summary>
+		/// <summary>Extract1 in the window, the panel set up by setup, then the dialog's Extract (dest null: the default, the archive's folder).</summary>
 		static void Extract(CoreFormQZL form, Main_sc main, string dest, Action<ExtractPanel> setup)
 		{
 			Host.OnForm("Extract_sc", delegate(Form f) {
 				ExtractPanel panel = Host.Field<ExtractPanel>(f, "extractPanel");
-				panel.ExtractPath = dest;
+				if (dest != null) panel.ExtractPath = dest;
 				setup(panel);
 				Host.Click(panel, "bExtract");
 			});
@@ -37,14 +37,14 @@ namespace qzLite.Tests
 				string zip = Host.Zip("a.zip", "dir/", "dir/x.txt", "dir/y.bin", "z.txt");
 				CoreFormQZL form = Host.Start(null, zip);
 				Main_sc main = form.MainScreenList[0];
-				Extract(form, main, Host.Dir + "/all", delegate { });
-				Assert.Equal("dir/x.txt", Read("all/dir/x.txt"));
-				Assert.True(File.Exists(Host.Dir + "/all/z.txt"));
+				Extract(form, main, null, delegate { });
+				Assert.Equal("dir/x.txt", Read("dir/x.txt"));
+				Assert.True(File.Exists(Host.Dir + "/z.txt"));
 				Assert.Equal("Ready.", form.CoreTrayIcon.Text);
-				Assert.Equal(Host.Dir + "/all", form.ExtractMRUList[0]);
 
 				Extract(form, main, Host.Dir + "/flat", delegate(ExtractPanel p) { p.UseFolderNames = false; });
 				Assert.Equal("dir/y.bin", Read("flat/y.bin"));
+				Assert.Equal(Host.Dir + "/flat", form.ExtractMRUList[0]);
 
 				ListView list = Host.Field<ListView>(main, "lvArchive");
 				list.Items[3].Selected = true;

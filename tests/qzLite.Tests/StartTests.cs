@@ -61,7 +61,15 @@ namespace qzLite.Tests
 		public void TrayModeKeepsTheProgramWhenTheLastWindowCloses()
 		{
 			Host.Run(delegate {
-				CoreFormQZL form = Host.Start("[QuickZip]\nTrayMode=1\n");
+				// Tray mode set and kept through the tray's Exit, which hides the icon on the way out.
+				CoreFormQZL form = Host.Start(null);
+				form.TrayMode = true;
+				Host.Click(form, "Exit1");
+				Assert.True(form.IsDisposed);
+				Assert.False(form.CoreTrayIcon.Visible);
+				Assert.Contains("TrayMode=1", File.ReadAllText(Host.Ini));
+
+				form = Host.Start(null);
 				Assert.True(form.TrayMode);
 				Assert.True(form.CoreTrayIcon.Visible);
 				form.MainScreenList[0].Close();
@@ -81,7 +89,8 @@ namespace qzLite.Tests
 				string temp = Utils.GetTempPath() + "qzTemp";
 				Directory.CreateDirectory(temp);
 				string zip = Host.Zip("a.zip", "a.txt");
-				CoreFormQZL form = Host.Start("[QuickZip]\nRemoveTempFile=1\n", zip);
+				CoreFormQZL form = Host.Start(null, zip);
+				form.RemoveTempFile = true;
 				form.MainScreenList[0].Close();
 				Host.Pump();
 				Assert.True(form.IsDisposed);

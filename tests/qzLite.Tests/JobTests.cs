@@ -147,6 +147,15 @@ namespace qzLite.Tests
 				Host.OnForm("Password_sc", delegate(Form f) { Host.Click(f, "bCancel"); });
 				Extract(form, main, Host.Dir + "/cancel", delegate { });
 				Assert.False(File.Exists(Host.Dir + "/cancel/s.txt"));
+
+				// A wrong password ends the job with a message that names the entry.
+				string shown = null;
+				Host.OnForm("Password_sc", delegate(Form f) { Host.Field<TextBox>(f, "tbPassword").Text = "no"; Host.Click(f, "bOk"); });
+				Host.OnForm("MessageBoxForm", delegate(Form f) { shown = Host.Field<string>(f, "msgbox_text"); f.Close(); });
+				Extract(form, main, Host.Dir + "/wrong", delegate { });
+				Host.Wait(delegate { return shown != null; });
+				Assert.Contains("s.txt: the password is wrong.", shown);
+				Assert.False(File.Exists(Host.Dir + "/wrong/s.txt"));
 			});
 		}
 

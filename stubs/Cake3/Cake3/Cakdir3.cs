@@ -177,8 +177,8 @@ namespace Cake3
 						if (entry.HasCrc && entry.AESKeySize == 0 && crc.Value != entry.Crc) throw new ZipException("CRC mismatch: " + entry.Name);
 					} catch (Exception ex) {
 						File.Delete(temp);
-						// A wrong password shows as bad data (of any kind): the entry is skipped.
-						if (entry.IsCrypted && !(ex is IOException)) continue;
+						// A wrong password shows as bad data (of any kind): the job ends with that error.
+						if (entry.IsCrypted && !(ex is IOException)) throw new ZipException(entry.Name + ": the password is wrong.", ex);
 						throw;
 					}
 					if (exists) {

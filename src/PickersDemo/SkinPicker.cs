@@ -88,10 +88,20 @@ namespace PickersDemo {
 			CloseHolder();
 		}
 
-		// Closes after the current event, as the SkinUI list is still in its own handler.
+		// Disposes after the current event, as the SkinUI list is still in its own handler; Close
+		// would do nothing while another form (Settings, shown modal) is the active one.
 		private void CloseHolder() {
 			Form f = holder;
-			if (f != null) BeginInvoke(new MethodInvoker(delegate { if (!f.IsDisposed) f.Close(); }));
+			if (f == null) return;
+			Application.RemoveMessageFilter(this);
+			holder = null;
+			f.BeginInvoke(new MethodInvoker(f.Dispose));
+		}
+
+		// The drop-down goes with the form that holds the picker: closing Settings destroys its
+		// handles.
+		private void SkinPickerHandleDestroyed(object sender, EventArgs e) {
+			CloseHolder();
 		}
 
 		private void HolderFormClosed(object sender, FormClosedEventArgs e) {
@@ -117,6 +127,7 @@ namespace PickersDemo {
 			this.Name = "SkinPicker";
 			this.Size = new Size(155, 22);
 			this.Click += new EventHandler(this.SkinPickerClick);
+			this.HandleDestroyed += new EventHandler(this.SkinPickerHandleDestroyed);
 			this.ResumeLayout(false);
 		}
 	}

@@ -118,6 +118,14 @@ namespace qzLite.Tests
 				} finally {
 					File.Delete(copy);
 				}
+
+				// An open drop-down goes with the Settings window.
+				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty });
+				Func<bool> dropped = delegate { foreach (Form f in Application.OpenForms) if (f.Controls.Count > 0 && f.Controls[0] is PickersDemo.SkinUI) return true; return false; };
+				Assert.True(dropped());
+				setting.Close();
+				Host.Pump();
+				Assert.False(dropped());
 			});
 		}
 

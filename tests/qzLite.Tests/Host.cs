@@ -60,6 +60,10 @@ namespace qzLite.Tests
 					Form[] open = new Form[Application.OpenForms.Count];
 					((System.Collections.ICollection)Application.OpenForms).CopyTo(open, 0);
 					foreach (Form f in open) f.Dispose();
+					try {
+						Directory.Delete(Dir, true);
+					} catch (IOException) {
+					}
 					done.Set();
 				}
 			});

@@ -46,8 +46,13 @@ namespace qzLite.Tests
 			jobs.Add(delegate {
 				try {
 					Dir = Path.Combine(Path.GetTempPath(), "qzt" + Guid.NewGuid().ToString("N"));
-					Directory.CreateDirectory(Dir);
-					Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Dir, "config"));
+					string config = Directory.CreateDirectory(Path.Combine(Dir, "config")).FullName;
+					Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+					// Mono's file dialogs start in the config folder, whatever ~/.mono/mwf_config holds, and
+					// keep their settings there. (No images there: Mono's thumbnails can deadlock a quick click.)
+					Type mwf = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
+					mwf.GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", config });
+					mwf.GetNestedType("MWFConfigInstance", BindingFlags.NonPublic).GetField("full_file_name", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Path.Combine(config, "mwf_config"));
 					typeof(Cakdir3).GetField("OnPasswordDefault", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 					Main_sc.MainForm_Count = 0;
 					CoreFormQZL.MonitorForm = null;

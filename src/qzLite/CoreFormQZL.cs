@@ -523,7 +523,7 @@ namespace qzLite {
         /// </summary>
         private static void IPCClient(string[] args) {
             try {
-                IpcChannel channel = new IpcChannel("qzClient");
+                IpcClientChannel channel = new IpcClientChannel();
                 ChannelServices.RegisterChannel(channel, false);
                 
                 IPCRemote remote = (IPCRemote)Activator.GetObject(typeof(IPCRemote), "ipc://qzServer/RemotingServer");

@@ -66,6 +66,11 @@ namespace PickersDemo {
 			}
 			set {
 				this.thumbnailSize = value;
+				// Thumbnails of the old size are dropped, to be made again at the new one.
+				if (imageT != null) {
+					foreach (Image i in imageT.Values) i.Dispose();
+					imageT.Clear();
+				}
 				// Adds a 4 pixel margin, with a 75 x 20 minimum: a 300 x 32 thumbnail and
 				// description height 0 give a 304 x 36 tile.
 				listView.TileSize = new Size(Math.Max(75, value.Width + 4), Math.Max(20, value.Height + 4 + thumbnailDescHeight));
@@ -141,7 +146,7 @@ namespace PickersDemo {
 				//frame around... for ex
 				e.Graphics.DrawRectangle(Pens.Black, e.Bounds);
 				if ((e.State & ListViewItemStates.Selected) != 0)
-					e.Graphics.FillRectangle(new SolidBrush(SystemColors.ActiveCaption), e.Bounds);
+					e.Graphics.FillRectangle(SystemBrushes.ActiveCaption, e.Bounds);
 
 				String fn = e.Item.Text;
 				String ext = Utils.ExtractFileExt(fn).ToLower();
@@ -156,7 +161,7 @@ namespace PickersDemo {
 					} else {
 						// Thumbnails are cached by full path, so each file is decoded only once.
 						if (!imageT.ContainsKey(fn)) {
-							Bitmap img = (Bitmap)(new Bitmap(fn));
+							using (Bitmap img = (Bitmap)(new Bitmap(fn))) {
 							// Integer math runs before the float conversion, keeping aspect ratio
 							// at thumbnail width: a 100 x 50 image at width 300 gives 50 * 300 /
 							// 100 = 150.
@@ -166,6 +171,7 @@ namespace PickersDemo {
 							imageT.Add(fn, thumbnail as Image);
 							// The source is disposed once the thumbnail copy exists.
 							img.Dispose();
+							}
 						}
 					}
 
@@ -218,6 +224,9 @@ namespace PickersDemo {
 		protected override void Dispose(bool disposing) {
 			if (disposing && components != null) {
 				components.Dispose();
+			}
+			if (disposing) {
+				foreach (Image i in imageT.Values) i.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -265,6 +265,8 @@ namespace qzLite {
                 // characters throw.
                 String txt = item.Action.ToString().Substring(2);
                 String aname = Utils.ExtractFileName(item.ArchiveName);
+                // The tray text takes 63 characters at most, so a long name is cut to fit.
+                aname = aname.Substring(0, Math.Min(aname.Length, 60 - txt.Length));
                 this.TrayIcon.Text = String.Format("{0} \r\n{1}", aname, txt);
             }
             // The balloon appears only when the text really changed and the tray icon is visible.
@@ -462,8 +464,8 @@ namespace qzLite {
         /// <summary>
         /// When ShellExec5.exe sits beside the program, the arguments are rejoined and handed to
         /// it, quoting any argument that holds a space or tab. For example {"a b.zip", "-x"}
-        /// becomes "\"a b.zip\" -x". Application.Exit only posts the close and returns, so the
-        /// lines below still run.
+        /// becomes "\"a b.zip\" -x". Application.Exit only posts the close and returns, so this
+        /// copy returns at once rather than run the command line too.
         /// </summary>
         public void ExecuteCommandLine(string[] args) {
             string n = Utils.GetProgramPath() + "ShellExec5.exe";
@@ -471,11 +473,13 @@ namespace qzLite {
                 string command = "";
                 foreach (string arg in args) {
                     bool quote = arg.IndexOf(' ') >= 0 || arg.IndexOf('\t') >= 0;
-                    command = command + ' ' + (quote ? "\"" + arg + "\"" : arg);
+                    // Trailing backslashes are doubled so that they do not escape the closing quote.
+                    command = command + ' ' + (quote ? "\"" + System.Text.RegularExpressions.Regex.Replace(arg, @"(\\+)$", "$1$1") + "\"" : arg);
                 }
                 command = command.Trim();
                 Utils.Run(n, command);
                 Application.Exit();
+                return;
             }
 
             // With no arguments an empty window is opened, and CommandLine.Run is still called
@@ -519,7 +523,8 @@ namespace qzLite {
   
         /// <summary>
         /// Activator.GetObject returns a proxy without contacting the server, so a missing server
-        /// only shows up as an exception from ExecuteCommand, which is swallowed here.
+        /// only shows up as an exception from ExecuteCommand. A running copy still starting has no
+        /// server yet, so a refused call is tried again for five seconds before it is swallowed.
         /// </summary>
         private static void IPCClient(string[] args) {
             try {
@@ -531,7 +536,15 @@ namespace qzLite {
                     return;
                 }
 
-                remote.ExecuteCommand(args);
+                for (int tries = 50; ; tries--) {
+                    try {
+                        remote.ExecuteCommand(args);
+                        break;
+                    } catch (RemotingException) {
+                        if (tries == 0) throw;
+                        Thread.Sleep(100);
+                    }
+                }
             } catch {
             }
         }
@@ -731,6 +744,7 @@ namespace qzLite {
         private void Settings1Click(object sender, EventArgs e) {
             Setting_sc setting = new Setting_sc();
             setting.ShowDialog();
+            setting.Dispose();
 
             form.FireUIUpdate();
             form.FireMRUUpdate();

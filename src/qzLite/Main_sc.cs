@@ -225,6 +225,7 @@ namespace qzLite
 		{
 			Setting_sc setting = new Setting_sc();
 			setting.ShowDialog();
+			setting.Dispose();
 			
 			CoreFormQZL.form.FireUIUpdate();
 			CoreFormQZL.form.FireMRUUpdate();

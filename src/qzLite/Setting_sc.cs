@@ -52,6 +52,7 @@ namespace qzLite
 					case "Bookmark":
 						Bookmarks_sc temp = new Bookmarks_sc();
 						temp.ShowDialog();
+						temp.Dispose();
 						break;
 					case "Language":
 						this.translationPanel.LoadPanel();

@@ -123,9 +123,9 @@ namespace qzLite.Tests
 			});
 		}
 
-		static string Encrypted()
+		static string Encrypted(string name = "secret.zip")
 		{
-			string file = Path.Combine(Host.Dir, "secret.zip");
+			string file = Path.Combine(Host.Dir, name);
 			using (ZipOutputStream zip = new ZipOutputStream(File.Create(file))) {
 				zip.Password = "pw";
 				zip.PutNextEntry(new ZipEntry("s.txt"));
@@ -163,18 +163,20 @@ namespace qzLite.Tests
 		public void MonitorListsTheQueuedJobsAndComesBackAfterClosing()
 		{
 			Host.Run(delegate {
-				CoreFormQZL form = Host.Start(null, Encrypted());
+				// A name too long for the tray text (63 characters at most) is cut to fit.
+				string name = new string('s', 60) + ".zip";
+				CoreFormQZL form = Host.Start(null, Encrypted(name));
 				string listed = null;
 				// The job waits on the password prompt, so it is still queued here.
 				Host.OnForm("Password_sc", delegate(Form f) {
 					form.ShowMonitorWindow(true);
 					ListView queue = Host.Field<ListView>(CoreFormQZL.MonitorForm, "lvQueue");
 					listed = queue.Items[0].Text + " " + queue.Items[0].SubItems[1].Text;
-					Assert.Equal("secret.zip \r\nExtract", form.CoreTrayIcon.Text);
+					Assert.Equal(name.Substring(0, 53) + " \r\nExtract", form.CoreTrayIcon.Text);
 					Host.Click(f, "bCancel");
 				});
 				Extract(form, form.MainScreenList[0], Host.Dir + "/out", delegate { });
-				Assert.Equal("Extract " + Path.Combine(Host.Dir, "secret.zip"), listed);
+				Assert.Equal("Extract " + Path.Combine(Host.Dir, name), listed);
 				Assert.Empty(Host.Field<ListView>(CoreFormQZL.MonitorForm, "lvQueue").Items);
 
 				CoreFormQZL.MonitorForm.Close();

@@ -88,13 +88,23 @@ namespace qzLite.Tests
 
 				setting = Open("Directory");
 				Control panel = Host.Field<Control>(setting, "directoryPanel");
-				Host.Field<FolderSelectPanel>(panel, "folderSelectPanel").DirectoryList = new ArrayList { Host.Dir };
+				FolderSelectPanel folders = Host.Field<FolderSelectPanel>(panel, "folderSelectPanel");
+				folders.DirectoryList = new ArrayList { Host.Dir, Host.Dir + "/gone" };
+				// Remove Invalid takes the missing folder out, whatever is selected.
+				Host.Field<ListView>(folders, "folderList").Items[0].Selected = true;
+				Host.Click(folders, "bRemoveInvalid");
 				Host.Click(panel, "bBack");
 				Assert.Equal(new ArrayList { Host.Dir }, form.ExtractMRUList);
 
 				Extract_sc extract = new Extract_sc(zip, new string[0]);
 				extract.Show();
 				Assert.Equal(Host.Dir, Host.Field<ExtractPanel>(extract, "extractPanel").ExtractToCombo.Items[0]);
+
+				// The panel's Extract works with no host form, as its Load allows.
+				CoreFormQZL.form = null;
+				ExtractPanel alone = new ExtractPanel();
+				new Form { Controls = { alone } }.Show();
+				Host.Click(alone, "bExtract");
 			});
 		}
 

@@ -105,7 +105,6 @@ namespace qzLite.Controls
 				} else {
 					// Any other list is joined with commas, e.g. {"*.txt","*.gif"} becomes
 					// "*.txt,*.gif".
-					opt_ExtractMode.SelectedIndex = 2;
 					filter = "";
 					foreach(string ext in value) {
 						if (filter == "") {
@@ -114,6 +113,7 @@ namespace qzLite.Controls
 							filter = filter + "," + ext;
 						}
 					}
+					opt_ExtractMode.SelectedIndex = 2;
 				}
 			}
 		}
@@ -359,6 +359,8 @@ namespace qzLite.Controls
 				if (_text.EndsWith("%")) return;
 			}
 			//Main
+			// As in Load, the recent list is left alone when no host form is there.
+			if (CoreFormQZL.form == null) return;
 			
 			ArrayList _MRU = CoreFormQZL.form.ExtractMRUList;
 			

@@ -181,9 +181,10 @@ namespace qzLite.Controls
 
 			// This hints to the drop target that it should move the files. The drag itself still
 			// allows Copy or Move.
+			// The shell reads both values as four-byte numbers, hence the streams.
 			dragData.SetData("Preferred DropEffect",
-			                 System.Windows.Forms.DragDropEffects.Move);
-			dragData.SetData("InShellDragLoop", 1);
+			                 new System.IO.MemoryStream(BitConverter.GetBytes((int)System.Windows.Forms.DragDropEffects.Move)));
+			dragData.SetData("InShellDragLoop", new System.IO.MemoryStream(BitConverter.GetBytes(1)));
 			this.listView.DoDragDrop (dragData, System.Windows.Forms.DragDropEffects.Copy | System.Windows.Forms.DragDropEffects.Move);
 		}
 		

@@ -58,8 +58,9 @@ namespace qzLite.Controls {
         }
 
         void BRemoveInvalidClick(object sender, EventArgs e) {
-        	for (int i = folderList.SelectedItems.Count - 1; i >= 0; i--) {
-                folderList.SelectedItems[i].Remove();
+        	for (int i = folderList.Items.Count - 1; i >= 0; i--) {
+                if (!Cake3.Utils.DirectoryExists(folderList.Items[i].Text))
+                    folderList.Items[i].Remove();
             }
         }
         

@@ -161,14 +161,14 @@ namespace PickersDemo {
 					} else {
 						// Thumbnails are cached by full path, so each file is decoded only once.
 						if (!imageT.ContainsKey(fn)) {
-							using (Bitmap img = (Bitmap)(new Bitmap(fn))) {
+							using (Bitmap img = new Bitmap(fn)) {
 							// Integer math runs before the float conversion, keeping aspect ratio
 							// at thumbnail width: a 100 x 50 image at width 300 gives 50 * 300 /
 							// 100 = 150.
 							float f = img.Height * ThumbnailSize.Width / img.Width;
 							Bitmap thumbnail = ResizeBitmap(img, ThumbnailSize.Width, (int)(f));
 							e.Item.ToolTipText = name;
-							imageT.Add(fn, thumbnail as Image);
+							imageT.Add(fn, thumbnail);
 							// The source is disposed once the thumbnail copy exists.
 							img.Dispose();
 							}

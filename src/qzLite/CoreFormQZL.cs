@@ -773,25 +773,18 @@ namespace qzLite {
         /// MRUClick, separator, Monitor, Settings.
         /// </summary>
         private void UpdateMRU() {
-            ArrayList _MRU = form.MRU;
-
             Open1.DropDownItems.Clear();
             Open1.DropDownItems.Add(Open1.Text, null, OpenArchiveClick);
             Open1.DropDownItems.Add("-");
 
             Icon icon;
             Image image;
-            string path;
             string fn;
-            string caption;
-            foreach (string archive in _MRU) {
+            foreach (string archive in form.MRU) {
                 icon = Utils.GetSmallFileIcon(archive);
                 image = icon.ToBitmap();
-                path = Utils.AppendSlash(Utils.ExtractFilePath(archive));
                 fn = Utils.ExtractFileName(archive);
-                caption = String.Format("{0} - {1} ", fn, path);
-                caption = fn;
-                ToolStripItem item = Open1.DropDownItems.Add(caption, image, MRUClick);
+                ToolStripItem item = Open1.DropDownItems.Add(fn, image, MRUClick);
                 item.ToolTipText = archive;
                 item.Tag = archive;
             }

@@ -50,9 +50,9 @@ namespace qzLite
 				switch (this.lvSettingsItems.SelectedItems[0].ImageKey)
 				{
 					case "Bookmark":
-						Bookmarks_sc temp = new Bookmarks_sc();
-						temp.ShowDialog();
-						temp.Dispose();
+						Bookmarks_sc bookmarks = new Bookmarks_sc();
+						bookmarks.ShowDialog();
+						bookmarks.Dispose();
 						break;
 					case "Language":
 						this.translationPanel.LoadPanel();

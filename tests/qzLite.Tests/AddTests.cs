@@ -7,7 +7,7 @@ using Xunit;
 
 namespace qzLite.Tests
 {
-	/// <summary>Job 6: adding files to a new or an existing archive.</summary>
+	/// <summary>Adding files to a new or an existing archive.</summary>
 	public class AddTests
 	{
 		/// <summary>Add1 in the window; in the dialog, the named items of folder are picked and added, then OK.</summary>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace qzLite.Tests
 {
-	/// <summary>Jobs 5 to 8: extract, add, password and the monitor, from the window's menus.</summary>
+	/// <summary>Extract, add, password and the monitor, from the window's menus.</summary>
 	public class JobTests
 	{
 		/// <summary>Extract1 in the window, the panel set up by setup, then the dialog's Extract (dest null: the default, the archive's folder).</summary>

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace qzLite.Tests
 {
-	/// <summary>Jobs 9 and 12: the settings panels, opened from the window's Settings.</summary>
+	/// <summary>The settings panels, opened from the window's Settings.</summary>
 	public class SettingsTests
 	{
 		/// <summary>Shows Setting_sc and double-clicks the entry with the given key, as a user does.</summary>

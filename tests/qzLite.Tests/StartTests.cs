@@ -7,7 +7,7 @@ using Xunit;
 
 namespace qzLite.Tests
 {
-	/// <summary>Jobs 1, 2, 10 and 11: start, second launch, tray mode and exit.</summary>
+	/// <summary>Start, second launch, tray mode and exit.</summary>
 	public class StartTests
 	{
 		[Fact]

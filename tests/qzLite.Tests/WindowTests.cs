@@ -8,7 +8,7 @@ using Xunit;
 
 namespace qzLite.Tests
 {
-	/// <summary>Jobs 3, 4 and 13: the archive window, its menus and skin.</summary>
+	/// <summary>The archive window, its menus and skin.</summary>
 	public class WindowTests
 	{
 		[Fact]

@@ -198,10 +198,10 @@ namespace qzLite.Controls
 		
 		void ListViewDragDrop(object sender, System.Windows.Forms.DragEventArgs e)	{
 			if(e.Data.GetDataPresent(System.Windows.Forms.DataFormats.FileDrop)) {
-				string[] formats = (string[])(e.Data.GetData(System.Windows.Forms.DataFormats.FileDrop));
+				string[] files = (string[])(e.Data.GetData(System.Windows.Forms.DataFormats.FileDrop));
 				// There is no duplicate check, so dropping a path already in the list adds it
 				// again.
-				foreach (string dragged_item in formats) {
+				foreach (string dragged_item in files) {
 					if (Utils.DirectoryExists(dragged_item) == true) 
 						this.addFolder(dragged_item);
 					else
